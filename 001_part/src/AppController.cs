@@ -5,6 +5,26 @@ using UnityEngine;
 public class AppController : MonoBehaviour {
     public static int i = 1;
     public static int j = 1;
+    public static string FeatureType;
+    public static string FlavorDrop;
+    public static string flavorName;
+    public static string bubbleFinal;
+    public static string bubbleFinal_2;
+    public static int bottleObjNo;
+    public static int bubbleTypeNo;
+    public static bool IsLocked;
+    public static bool IsLocked2;
+    public static bool IsLocked3;
+    public static bool check1;
+    public static bool check2;
+    public static bool check3;
+    public static bool check4;
+    public static bool check5;
+    public static bool check6;
+    public static bool chartBoostMainMenu;
+    public static Vector3 lockPos;
+    public static Vector3 lockPos2;
+    public static Vector3 lockPos3;
 
     public virtual void Start () {
     }
