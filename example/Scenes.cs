@@ -32,6 +32,11 @@ public static class Scenes {
 
 	static T Add<T>(GameObject g) where T : Component => g.AddComponent<T>();
 
+	// Sets the script's fields of those names, in turn, to those objects.
+	static void Wire(Component script, string[] fields, GameObject[] objects) {
+		for (int n = 0; n < fields.Length; n++) script.GetType().GetField(fields[n]).SetValue(script, objects[n]);
+	}
+
 	static AudioClip Clip(string name) => new AudioClip { name = name };
 
 	// The camera and the object holding the back key and the screen view, which every scene has.
@@ -145,12 +150,7 @@ public static class Scenes {
 				var item = Add<PreEatingSceneSelectionMenu>(Button(panel.name + n, 1.1f * (slot % 6) - 2.75f, 4 - 1.1f * (slot / 6), panel));
 				item.ObjNo = n;
 				item.SelectionBg_F = selectionBg;
-				item.BubblePacking = results[0];
-				item.BubbleTapePacking = results[1];
-				item.ChewPacking = results[2];
-				item.BubbleTopping = results[3];
-				item.BubbleTapeTopping = results[4];
-				item.ChewTopping = results[5];
+				Wire(item, kinds, results);
 				item.Features = eyes;
 				item.FeaturesNose = nose;
 				item.FeaturesMouth = mouth;
@@ -161,12 +161,7 @@ public static class Scenes {
 			var button = Add<PreEatingSceneSelection>(Button(buttons[n - 1], 1.5f * n - 3.75f, -4));
 			button.objNo = n;
 			button.SelectionBg = selectionBg;
-			button.BubblePacking = panels[0];
-			button.BubbleTapePacking = panels[1];
-			button.ChewPacking = panels[2];
-			button.BubbleTopping = panels[3];
-			button.BubbleTapeTopping = panels[4];
-			button.ChewTopping = panels[5];
+			Wire(button, kinds, panels);
 			button.Features = features;
 			button.FeaturesSpriteLockPos = eyes;
 			button.FeaturesSpriteLockPosNose = nose;

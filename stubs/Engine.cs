@@ -42,6 +42,7 @@ public static class Engine {
 		Chartboost.CBBinding.Reset();
 		Screen.width = 480;
 		Screen.height = 800;
+		Screen.sleepTimeout = 0;
 		now = 0;
 		quit = false;
 		pendingLevel = null;
@@ -51,14 +52,14 @@ public static class Engine {
 
 	// Drops the scene's objects but the kept ones, then builds the scene and wakes what it holds.
 	static void Load(int index) {
-		Toggle(() => objects.FindAll(g => !g.kept).ForEach(g => g.destroyed = true));
-		objects.RemoveAll(g => g.destroyed);
+		Drop(g => !g.kept);
 		level = index;
 		Log($"Scene {index} {scenes[index].name} loaded");
 		Toggle(scenes[index].build);
 	}
 
-	// One frame: Start for new scripts, Update for all, then due coroutines, then a scene load asked for.
+	// One frame: Start for new scripts, Update for all, then due coroutines, then the quit or scene load
+	// asked for. Quitting disables every object, as the app's exit does.
 	public static void Frame() {
 		foreach (var b in Live().Where(b => !b.started)) {
 			b.started = true;
@@ -69,7 +70,8 @@ public static class Engine {
 		foreach (var r in routines.ToList()) if (r.wakeAt <= now && routines.Contains(r)) Step(r);
 		touches.Clear();
 		backKey = false;
-		if (pendingLevel is int next) {
+		if (quit) Drop(g => true);
+		else if (pendingLevel is int next) {
 			pendingLevel = null;
 			Load(next);
 		}
@@ -130,9 +132,11 @@ public static class Engine {
 		}
 	}
 
-	internal static void Destroy(GameObject g) {
-		Toggle(() => g.destroyed = true);
-		objects.Remove(g);
+	internal static void Destroy(GameObject target) => Drop(g => g == target);
+
+	static void Drop(Predicate<GameObject> which) {
+		Toggle(() => objects.FindAll(which).ForEach(g => g.destroyed = true));
+		objects.RemoveAll(g => g.destroyed);
 	}
 
 	// Calls a script's method by name, as the engine does; an exception is printed, as Unity's console
