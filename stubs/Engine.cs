@@ -61,7 +61,8 @@ public static class Engine {
 	// One frame: Start for new scripts, Update for all, then due coroutines, then the quit or scene load
 	// asked for. Quitting disables every object, as the app's exit does.
 	public static void Frame() {
-		foreach (var b in Live().Where(b => !b.started)) {
+		foreach (var b in Live()) {
+			if (b.started || !b.gameObject.activeInHierarchy) continue;
 			b.started = true;
 			Call(b, "Start");
 		}

@@ -42,7 +42,7 @@ public class GameObject : Object {
 		Engine.objects.Add(this);
 	}
 	public bool activeInHierarchy => !destroyed && activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-	public bool active { get => activeSelf; set => SetActive(value); }
+	public bool active { set => SetActive(value); }
 	public void SetActive(bool value) => Engine.Toggle(() => activeSelf = value);
 	public Component AddComponent(Type componentType) {
 		var c = (Component)Activator.CreateInstance(componentType);
