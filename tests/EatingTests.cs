@@ -44,12 +44,12 @@ public class EatingTests : GameTest {
 		AppController.bubbleTypeNo = 1;
 		Launch(5);
 		Tap("Back");
-		Assert.Equal(1, AppController.i);
+		Assert.Equal(1, AppController.eatingMenuNo);
 		Assert.Null(SpriteOf("EatingBg"));
 		Tap("Next");
 		Tap("Next");
 		Tap("Next");
-		Assert.Equal(3, AppController.i);
+		Assert.Equal(3, AppController.eatingMenuNo);
 		Assert.Equal("eatingMenu3", SpriteOf("EatingBg"));
 		Tap("Done");
 		Tap("Done");

@@ -16,7 +16,7 @@ public abstract class GameTest : IDisposable {
 		SoundInit.AudioBegin = false;
 		AppController.chartBoostMainMenu = false;
 		AppController.FeatureType = null;
-		AppController.i = AppController.j = 1;
+		AppController.eatingMenuNo = AppController.eatingBubbleNo = 1;
 		Engine.Start(Scenes.All);
 		Engine.Frame();
 		if (level > 0) Load(level);

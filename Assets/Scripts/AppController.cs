@@ -3,8 +3,8 @@ using UnityEngine;
 
 [System.Serializable]
 public class AppController : MonoBehaviour {
-    public static int i = 1;
-    public static int j = 1;
+    public static int eatingMenuNo = 1;
+    public static int eatingBubbleNo = 1;
     public static string FeatureType;
     public static string FlavorDrop;
     public static string flavorName;

@@ -52,19 +52,20 @@ public class EatingSceneFinal : MonoBehaviour {
 				if (collider2D == Physics2D.OverlapPoint (touchPos)) 
 				{
 					SoundPoolInit.activity.Call<int>("playSound", 0, false);
-					// Back works only while i is 2 or 3, so the page index stays within 1 to 3.
-					if( ButtonNo == 1 && AppController.i > 1 && AppController.i <= 3)  // "Back"
+					// Back works only while eatingMenuNo is 2 or 3, so the page index stays within 1
+					// to 3.
+					if( ButtonNo == 1 && AppController.eatingMenuNo > 1 && AppController.eatingMenuNo <= 3)  // "Back"
 					{
-						AppController.i -= 1;
-						EatingBgSprite.sprite = Resources.Load<Sprite>("eatingMenu"+AppController.i) ;	
+						AppController.eatingMenuNo -= 1;
+						EatingBgSprite.sprite = Resources.Load<Sprite>("eatingMenu"+AppController.eatingMenuNo) ;	
 					}
 					
-					// Next works only while i is 1 or 2; for example i 2 becomes 3, showing
+					// Next works only while eatingMenuNo is 1 or 2; for example 2 becomes 3, showing
 					// "eatingMenu3".
-					if( ButtonNo  == 2 && AppController.i >= 1 && AppController.i < 3) // "Next"
+					if( ButtonNo  == 2 && AppController.eatingMenuNo >= 1 && AppController.eatingMenuNo < 3) // "Next"
 					{
-						AppController.i += 1;
-						EatingBgSprite.sprite = Resources.Load<Sprite>("eatingMenu"+AppController.i) ;	
+						AppController.eatingMenuNo += 1;
+						EatingBgSprite.sprite = Resources.Load<Sprite>("eatingMenu"+AppController.eatingMenuNo) ;	
 					}
 							
 					if( ButtonNo == 3) // MainMenu
@@ -114,27 +115,27 @@ public class EatingSceneFinal : MonoBehaviour {
 						
 						if (AppController.bubbleTypeNo == 1 || AppController.bubbleTypeNo == 2)
 						{
-							// j runs 1, 2, 3 and back to 1: after j reaches 4 it resets at once,
-							// so "eatingBubble4" never loads.
-							if( AppController.j <= 4)
+							// eatingBubbleNo runs 1, 2, 3 and back to 1: after it reaches 4 it resets
+							// at once, so "eatingBubble4" never loads.
+							if( AppController.eatingBubbleNo <= 4)
 							{
-								eatingBubbleSprite.sprite = Resources.Load<Sprite>("eatingBubble"+AppController.j) ;
-								AppController.j += 1;
+								eatingBubbleSprite.sprite = Resources.Load<Sprite>("eatingBubble"+AppController.eatingBubbleNo) ;
+								AppController.eatingBubbleNo += 1;
 								
-								if (AppController.j == 4)
-								AppController.j = 1;
+								if (AppController.eatingBubbleNo == 4)
+								AppController.eatingBubbleNo = 1;
 							}
 						}
 						
 						if (AppController.bubbleTypeNo == 4 || AppController.bubbleTypeNo == 3)
 						{
-							if( AppController.j <= 4)
+							if( AppController.eatingBubbleNo <= 4)
 							{
-								eatingBubbleSprite.sprite = Resources.Load<Sprite>("eatingBubble"+AppController.j) ;
-								AppController.j += 1;
+								eatingBubbleSprite.sprite = Resources.Load<Sprite>("eatingBubble"+AppController.eatingBubbleNo) ;
+								AppController.eatingBubbleNo += 1;
 								
-								if (AppController.j == 4)
-								AppController.j = 1;
+								if (AppController.eatingBubbleNo == 4)
+								AppController.eatingBubbleNo = 1;
 							}
 						}
 					

@@ -10,8 +10,8 @@ public class PreEatingScene : MonoBehaviour {
 	void Start () 
 	{
 		bubbleSprite = (SpriteRenderer)bubble.GetComponent(typeof(SpriteRenderer));
-		AppController.i =1;
-		AppController.j =1;
+		AppController.eatingMenuNo =1;
+		AppController.eatingBubbleNo =1;
 	}
 
 	
